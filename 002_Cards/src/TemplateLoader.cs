@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+namespace Cards
+{
+    public sealed class TemplateLoader
+    {
+        private const string _pluginDirectory = "./plugins";
+
+        public List<ICard> Cards { get; set; }
+
+        public TemplateLoader()
+        {
+            DirectoryInfo pluginDirInfo = new DirectoryInfo(_pluginDirectory);
+            // When the folder is missing, Cards stays null rather than an empty list, so callers
+            // must check for null.
+            if (!pluginDirInfo.Exists) return;
+
+            if (Cards == null) Cards = new List<ICard>();
+
+            // The query is lazy, so each file is loaded inside the loop, but outside the try; a
+            // file that is not a valid assembly throws out of the constructor.
+            var assems = pluginDirInfo.GetFiles("*.dll").Select(file => Assembly.LoadFile(file.FullName));
+
+            foreach (var assem in assems)
+            {
+                try
+                {
+                    // One failing type or constructor skips the rest of that assembly and shows
+                    // one message per failing assembly.
+                    Type[] theTypes = assem.GetTypes();
+                    foreach (var theInterface in theTypes)
+                    {
+                        // Abstract types and interfaces that implement ICard would make
+                        // CreateInstance throw.
+                        if (theInterface.ImplementsInterface(typeof(ICard)))
+                        {
+                            Cards.Add((ICard)Activator.CreateInstance(theInterface));
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    XtraMessageBox.Show("Error loading cards. Please contact support. details: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
+            }
+        }
+    }
+}
