@@ -214,7 +214,7 @@ namespace DataLayer
         /// </summary>
         public decimal ConverWeight(EnumWeightUnits enumWeight)
         {
-            if (enumWeight == EnumWeightUnits.KG)
+            if (enumWeight == EnumWeightUnits.Kg)
             {
                 if (this.WeightUnit == 0)
                 {

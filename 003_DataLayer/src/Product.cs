@@ -237,7 +237,7 @@ namespace DataLayer
             base.AfterConstruction();
             
             // Turned off so edits are saved only by an explicit commit.
-            this.AutoSaveOnEndEdit = false;
+            AutoSaveOnEndEdit = false;
 
         }
 	}
