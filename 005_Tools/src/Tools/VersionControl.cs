@@ -55,7 +55,7 @@ namespace Tools
 			User user = xpQuery.FirstOrDefault(u => u.LoginName == "Admin");
 			if (user == null)
 			{
-				user = new User(unitOfWork) { LoginName = "Admin", Password = Security.HashPassword("Admin"), FirstName = "Admin", Lastname = "Admin", UserId = "000000", Role = Role.Administrator };
+				user = new User(unitOfWork) { LoginName = "Admin", Password = Security.HashPassword("Admin"), FirstName = "Admin", Lastname = "Admin", UserId = "000000", Role = Role.Admin };
 			}
 			if (unitOfWork.InTransaction)
 			{
@@ -134,13 +134,13 @@ namespace Tools
 						{
 							if (Connection.UseSQLLite())
 							{
-								if (item.Name.ToLowerInvariant().Contains(".sql.gz"))
+								if (!item.Name.ToLowerInvariant().Contains(".sql.gz"))
 								{
 									script = RemoveCommentary(ref script);
 									var results = unitOfWork.ExecuteScalar(script);
 									// The stored version advances after each script, so a later
 									// failure leaves earlier scripts recorded as applied.
-									versioning.DataBaseVersion = int.Parse(item.Name.ToUpper().Replace(".SQL.GZ", ""));
+									versioning.DataBaseVersion = int.Parse(item.Name.ToUpper().Replace(".SQL", ""));
 									if (unitOfWork.Connection.State == System.Data.ConnectionState.Closed)
 									{
 										unitOfWork.Connection.Open();
@@ -151,10 +151,10 @@ namespace Tools
 							}
 							else
 							{
-								if (!item.Name.ToLowerInvariant().Contains(".sql.gz"))
+								if (item.Name.ToLowerInvariant().Contains(".sql.gz"))
 								{
 									var results = unitOfWork.ExecuteScalar(script);
-									versioning.DataBaseVersion = int.Parse(item.Name.ToUpper().Replace(".SQL", ""));
+									versioning.DataBaseVersion = int.Parse(item.Name.ToUpper().Replace(".SQL.GZ", ""));
 									if (unitOfWork.InTransaction)
 										unitOfWork.CommitChanges();
 								}
