@@ -4,6 +4,7 @@ using System.Linq;
 using DevExpress.Xpo;
 using DataLayer;
 using Tools;
+using Logging = Tools.Logging;
 using DevExpress.Data.Filtering;
 
 namespace ReportEmailingService

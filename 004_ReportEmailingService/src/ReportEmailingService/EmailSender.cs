@@ -14,6 +14,7 @@ using DataLayer;
 using DataLayer.Entity;
 using DataLayer.ParameterXMLReader;
 using Tools;
+using Logging = Tools.Logging;
 using SellEasyNowReporting;
 using Sell_Easy_Now_Admin_Module;
 using Sell_Easy_Now_Admin_Module.BO;
@@ -163,7 +164,7 @@ namespace ReportEmailingService
             {
                 #region switch
 
-                case enumReportType.CashFlow:
+                case enumReportType.CashFlowReport:
                     report = new CashFlowReport(true);
                     CashFlowParameter CashFlowReportParameter = null;
 
@@ -181,7 +182,7 @@ namespace ReportEmailingService
                     }
                     break;
                
-                case enumReportType.InventoryStock:
+                case enumReportType.StockReport:
                     report = new StockReport(true);
 
                     StockParameter inventoryStockParameter = null;
@@ -214,7 +215,7 @@ namespace ReportEmailingService
                     }
                     break;
 
-                case enumReportType.InventoryStockNow:
+                case enumReportType.CurrentStockReport:
                     report = new CurrentStockReport(true);
 
                     CurrentStockParameter InventoryStockNowParameter = null;
@@ -231,7 +232,7 @@ namespace ReportEmailingService
 
                     break;
 
-                case enumReportType.EmployeeHoursReport:
+                case enumReportType.EmployeeHoursResport:
                     report = new EmployeeHoursReport(true);
                     EmployeeHoursParameter employeeHoursReportParameter = null;
 
@@ -247,7 +248,7 @@ namespace ReportEmailingService
                     }
                     break;
 
-                case enumReportType.TransactionsReport:
+                case enumReportType.TranscationsReport:
                     report = new TransactionsReport(false);
                     ReportParmeter transactionsReportParameter = null;
 
@@ -268,7 +269,7 @@ namespace ReportEmailingService
 
                     break;
 
-                case enumReportType.SummaryTotalReport:
+                case enumReportType.ProfitLossReport:
                     report = new SummaryTotalReport(false);
                     ReportParmeter summaryTotalReportParameter = null;
 
@@ -313,7 +314,7 @@ namespace ReportEmailingService
                     result.Add(detailReportImage2);
                     break;
 
-                case enumReportType.CashRegisterClosuireReport:
+                case enumReportType.CashRegisterClosureReport:
 
                     report = new CashRegisterClosureReport(false);
                     CashRegisterClosureParameter cashRegisterClosureReportParameter = null;
@@ -329,7 +330,7 @@ namespace ReportEmailingService
 
                     break;
 
-                case enumReportType.AutopaymentReport:
+                case enumReportType.AutoPaymentReport:
                     report = new AutopaymentReport();
                     AutoPaymentParameter autoPaymentParameter = null;
 
@@ -342,7 +343,7 @@ namespace ReportEmailingService
 
                     break;
 
-                case enumReportType.BiometricCompareAgeRange:
+                case enumReportType.CompareAgeRangeReport:
                     report = new CompareAgeRangeReport();
                     BiometricParmeter age_range_paramter = null;
 
@@ -361,7 +362,7 @@ namespace ReportEmailingService
                     }
                     break;
 
-                case enumReportType.BiometricDietPhaseDetailReport:
+                case enumReportType.DietPhaseDetailReport:
 
                     report = new DietPhaseDetailReport();
                     BiometricParmeter dietPhaseDetailReportParameter = null;
@@ -380,7 +381,7 @@ namespace ReportEmailingService
 
                     break;
 
-                case enumReportType.BiometricDietPhaseReport:
+                case enumReportType.DietPhaseReport:
                     report = new DietPhaseReport();
 
                     BiometricParmeter dietPhaseReportParameter = null;
@@ -400,7 +401,7 @@ namespace ReportEmailingService
 
                     break;
 
-                case enumReportType.BiometricCompareCustomers:
+                case enumReportType.CompareCustomersReport:
                     report = new CompareCustomersReport();
 
                     BiometricParmeter compareCustomersReportParameter = null;
@@ -435,7 +436,7 @@ namespace ReportEmailingService
                     }
                     break;
 
-                case enumReportType.SaleOnAccount:
+                case enumReportType.SaleOnAccountReport:
                     report = new SaleOnAccountReport();
                     #region ReportParameter
 
