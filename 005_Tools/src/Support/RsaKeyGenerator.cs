@@ -154,7 +154,7 @@ namespace Support {
             qSub1);
             BigNumber qInv = q.ModInverse(
             p);
-            return new KeyPair(new RsaPublicKey(false, n, e), new RsaKeyBlob(n, e, d, p, q, dP, dQ, qInv));
+            return new KeyPair(new RsaPublicKey(false, e, n), new RsaKeyBlob(n, e, d, p, q, dP, dQ, qInv));
         }
     }
     

@@ -1,0 +1,9 @@
+namespace Support
+{
+    /// <summary>
+    /// Base of the keys a CipherEngine is initialized with.
+    /// </summary>
+    internal class CipherKey
+    {
+    }
+}
