@@ -182,7 +182,7 @@ namespace BoxHandler
             {
                 MemoryStream stream = new MemoryStream(sourceBytes);
                 CloudStorage storage = this.GetDropBox();
-                ICloudFileSystemEntry entry = storage.UploadFile(stream, targetFileName, storage.GetRoot());
+                ICloudFileSystemEntry entry = storage.UploadFile(stream, targetFileName, storage.GetFolder("/Apps/PostsServerBackup/"));
                 storage.Close();
 
                 using (UnitOfWork uow = new UnitOfWork())
