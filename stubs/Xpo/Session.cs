@@ -83,13 +83,7 @@ namespace DevExpress.Xpo
             using (IDataReader reader = Command(type, "SELECT * FROM \"" + info.TableName + "\" " + condition, values).ExecuteReader())
             {
                 while (reader.Read())
-                {
-                    object[] row = new object[info.Members.Count + 1];
-                    row[0] = reader.GetValue(reader.GetOrdinal("Oid"));
-                    for (int i = 0; i < info.Members.Count; i++)
-                        row[i + 1] = info.Members[i].IsDelayed ? null : reader.GetValue(reader.GetOrdinal(info.Members[i].Name));
-                    rows.Add(row);
-                }
+                    rows.Add(ReadRow(reader, info));
             }
             List<XPObject> result = new List<XPObject>();
             List<XPObject> created = new List<XPObject>();
@@ -118,6 +112,16 @@ namespace DevExpress.Xpo
             foreach (XPObject obj in created)
                 obj.Loaded();
             return result;
+        }
+
+        /// <summary>The Oid, then the value of each member in order; delayed members are left for later.</summary>
+        private static object[] ReadRow(IDataReader reader, XPClassInfo info)
+        {
+            object[] row = new object[info.Members.Count + 1];
+            row[0] = reader.GetValue(reader.GetOrdinal("Oid"));
+            for (int i = 0; i < info.Members.Count; i++)
+                row[i + 1] = info.Members[i].IsDelayed ? null : reader.GetValue(reader.GetOrdinal(info.Members[i].Name));
+            return row;
         }
 
         private void Assign(XPObject obj, XPClassInfo info, object[] row)
@@ -154,9 +158,7 @@ namespace DevExpress.Xpo
             {
                 if (!reader.Read())
                     return;
-                object[] row = new object[info.Members.Count + 1];
-                for (int i = 0; i < info.Members.Count; i++)
-                    row[i + 1] = reader.GetValue(reader.GetOrdinal(info.Members[i].Name));
+                object[] row = ReadRow(reader, info);
                 reader.Close();
                 obj.DelayedValues.Clear();
                 Assign(obj, info, row);

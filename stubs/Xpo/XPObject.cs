@@ -50,8 +50,10 @@ namespace DevExpress.Xpo
             XPMemberInfo member = XPClassInfo.Get(GetType()).Members.FirstOrDefault(m => m.Name == propertyName && m.IsReference);
             if (member != null && member.AssociationName != null)
             {
-                Detach(oldValue as XPObject, member);
-                Attach(newValue as XPObject, member);
+                foreach (IXPAssociationList list in AssociationLists(oldValue as XPObject, member))
+                    list.Detach(this);
+                foreach (IXPAssociationList list in AssociationLists(newValue as XPObject, member))
+                    list.Attach(this);
             }
             OnChanged(propertyName);
             return true;
@@ -93,18 +95,11 @@ namespace DevExpress.Xpo
             return (XPCollection<T>)collection;
         }
 
-        private void Detach(XPObject parent, XPMemberInfo reference)
+        /// <summary>The parent's loaded collections that the reference fills.</summary>
+        private static IEnumerable<IXPAssociationList> AssociationLists(XPObject parent, XPMemberInfo reference)
         {
-            if (parent != null)
-                foreach (IXPAssociationList list in parent.collections.Values.OfType<IXPAssociationList>().Where(l => l.Reference == reference))
-                    list.Detach(this);
-        }
-
-        private void Attach(XPObject parent, XPMemberInfo reference)
-        {
-            if (parent != null)
-                foreach (IXPAssociationList list in parent.collections.Values.OfType<IXPAssociationList>().Where(l => l.Reference == reference))
-                    list.Attach(this);
+            return parent == null ? Enumerable.Empty<IXPAssociationList>()
+                : parent.collections.Values.OfType<IXPAssociationList>().Where(l => l.Reference == reference).ToList();
         }
 
         public void Save()
