@@ -41,8 +41,8 @@ namespace Tests
                 Customer eve = new Customer(uow) { FirstName = "Eve", LastName = "Ray", Gender = enumGender.Female, BirthDate = new DateTime(1990, 1, 1) };
                 Customer bob = new Customer(uow) { FirstName = "Bob", LastName = "Ray", Gender = enumGender.Male };
                 foreach (DateTime day in new[] { new DateTime(2026, 3, 2, 9, 0, 0), new DateTime(2026, 3, 2, 17, 0, 0), End })
-                    new VisitService(uow) { Store = north, Customer = eve, VisitDate = day, Amount = 4 };
-                new VisitService(uow) { Store = south, Customer = bob, VisitDate = new DateTime(2026, 3, 3), Amount = 4 };
+                    new VisitService(uow) { Store = north, Customer = eve, VisitDate = day, Amount = 4, VisitCount = day.Hour == 9 ? 1 : 2 };
+                new VisitService(uow) { Store = south, Customer = bob, VisitDate = new DateTime(2026, 3, 3), Amount = 4, VisitCount = 3 };
                 new BodyComposition(uow) { Customer = eve, RecordDateTime = new DateTime(2026, 3, 2), Weight = 80 };
                 new BodyComposition(uow) { Customer = eve, RecordDateTime = new DateTime(2026, 3, 20), Weight = 78 };
                 new BodyComposition(uow) { Customer = eve, RecordDateTime = End, Weight = 70 };
@@ -77,7 +77,7 @@ namespace Tests
             Assert.Equal(new[] { 10m, 6m, 1m, 4m }, new[] { total.PaidAmount, total.Amount, total.DiscountPrice, total.ValueAmount });
             Assert.Equal(2, ProfitLossReportBO.GetSummaryRevenue(Start, End, string.Empty).Count);
 
-            Assert.Equal(2, Assert.Single(VisitorReportBO.GetVisitors(Start, End, north)).VisitCount);
+            Assert.Equal(1 + 2, Assert.Single(VisitorReportBO.GetVisitors(Start, End, north)).VisitCount);
             Assert.Equal(2, VisitorReportBO.GetVisitors(Start, End, new[] { "" }).Count);
 
             var weight = Assert.Single(CompareCustomersReportBO.GetCompareCustomersReportDataSourece(null, null, new[] { "Female" }, Start, End));

@@ -352,7 +352,7 @@ namespace Sell_Easy_Now_Admin_Module.BO
         {
             return All<VisitService>().Where(v => InPeriod(v.VisitDate, start, end) && Named(v.Store?.StoreName, stores))
                 .GroupBy(v => new { v.Store, v.Customer, v.VisitDate.Date })
-                .Select(g => new Visitors { Store = g.Key.Store, Customer = g.Key.Customer, VisitorDate = g.Key.Date, Amount = g.Sum(v => v.Amount), VisitCount = g.Count() })
+                .Select(g => new Visitors { Store = g.Key.Store, Customer = g.Key.Customer, VisitorDate = g.Key.Date, Amount = g.Sum(v => v.Amount), VisitCount = g.Sum(v => v.VisitCount) })
                 .ToList();
         }
     }
