@@ -77,13 +77,14 @@ namespace Tests
             pad.CloseEditFinished += value => results.Add(value);
             using (Host(pad))
             {
-                Click(pad, "btn1", "btn2", "btnPoint", "btn5", "btnDengyu", "btn_cls", "btn_cls", "btn_cls", "btn_cls", "btnDengyu");
+                Click(pad, "btn1", "btn2", "btnPoint", "btnPoint", "btn5", "btnDengyu", "btn_cls", "btn_cls", "btn_cls", "btn_cls", "btnDengyu");
+                Click(pad, "btn7", "btn5", "btn_tosleV", "btnDengyu", "btn_tosleV", "btnDengyu");
                 pad.SetExirMaskType = MaskType.DateTime;
                 pad.EditTextValue = "2024/01/05";
                 Click(pad, "btnDengyu");
             }
 
-            Assert.Equal(new object[] { 12.5m, "No value entered", new DateTime(2024, 1, 5) }, results);
+            Assert.Equal(new object[] { 12.5m, "No value entered", -75m, 75m, new DateTime(2024, 1, 5) }, results);
         }
 
         [Theory]
