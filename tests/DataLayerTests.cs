@@ -27,6 +27,7 @@ namespace Tests
             using (UnitOfWork uow = new UnitOfWork(layer))
             {
                 Store store = new Store(uow) { StoreName = "North" };
+                new Country(uow) { CountryName = "NL" };
                 Customer customer = new Customer(uow) { FirstName = "Ann", LastName = "Lee", BirthDate = new DateTime(1990, 5, 6), Status = Status.Active };
                 new Order(uow) { Customer = customer, Store = store, TotalPrice = 12.5m, PurchaseDate = new DateTime(2026, 1, 2) };
                 Assert.Single(customer.Orders);
@@ -44,6 +45,9 @@ namespace Tests
                 Assert.Equal("North", order.Store.StoreName);
                 Assert.Same(customer, order.Customer);
                 Assert.Equal(new[] { "North" }, new XPQuery<Store>(uow).Select(s => s.StoreName));
+                // The country's key is stored, and read back translated.
+                Assert.Equal("NL", uow.ExecuteScalar("SELECT CountryName FROM Country"));
+                Assert.Equal("Netherlands", new XPCollection<Country>(uow).Single().CountryName);
             }
         }
 
@@ -72,6 +76,12 @@ namespace Tests
                 Assert.Equal(GlobalStrings.rs_Valuelong, tooLong.Message);
                 Assert.Equal(GlobalStrings.rs_Cancelled, new OrderSubscription(session) { Status = Status.Cancelled }.CurrentStatus);
                 Assert.Equal("Netherlands", new Country(session) { CountryName = "NL" }.CountryName);
+                Assert.Null(new Country(session).CountryName);
+                // Setting the parent order line adds the detail to that line's loaded list.
+                OrderedProduct line = new OrderedProduct(session);
+                Assert.Empty(line.OrderPackageDetails);
+                OrderPackageDetail detail = new OrderPackageDetail(session) { OrderPackage = line };
+                Assert.Same(detail, Assert.Single(line.OrderPackageDetails));
             }
             SalesParameter lastMonth = new SalesParameter { TimeType = enumTimeType.LastMonth };
             Assert.Equal(1, lastMonth.StartTime.Day);

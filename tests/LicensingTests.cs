@@ -44,6 +44,13 @@ namespace Tests
                 privateKey.Exponent, privateKey.P, privateKey.Q, privateKey.DP, privateKey.DQ, privateKey.QInv)));
         }
 
+        [Fact]
+        public void SplitPairsReadsTheLastItemWhole()
+        {
+            Assert.Equal(new[] { "key", "a`b" }, SettingsStore.SplitPairs("key`a~`b").Cast<string>());
+            Assert.Equal(new[] { "key", "" }, SettingsStore.SplitPairs("key`EMPTY_VALUE_MARKER").Cast<string>());
+        }
+
         /// <summary>
         /// Key bytes as RsaPublicKey.Deserialize (first byte 0) and RsaKeyBlob.Deserialize read them.
         /// </summary>

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.ServiceModel;
 using System.Text;
 using System.Threading.Tasks;
@@ -32,6 +34,15 @@ namespace Tests
             Connection.SetLocalConnection("");
         }
 
+        private static string FreeLocalAddress()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string address = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            return address;
+        }
+
         [Fact]
         public void LocalConnectionRoundTripsThroughSettingsXml()
         {
@@ -55,20 +66,25 @@ namespace Tests
             UseSqlLite();
             GlobalVariables.UpgradeScriptPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             string source = Directory.CreateDirectory(Path.Combine(GlobalVariables.UpgradeScriptPath, "Source")).FullName;
-            File.WriteAllText(Path.Combine(source, "3.sql"), "CREATE TABLE Upgrade3 (Id INTEGER)");
+            File.WriteAllText(Path.Combine(source, "3.sql"), "CREATE TABLE Upgrade3 (Id INTEGER)\r\n-- Made for version 3\r\n");
             File.WriteAllText(Path.Combine(source, "11.sql"), "CREATE TABLE Upgrade11 (Id INTEGER)");
+            File.WriteAllText(Path.Combine(source, "101.sql"), "CREATE TABLE Upgrade101 (Id INTEGER)");
             using (IDataLayer layer = DataLayerTests.NewDataLayer())
             {
-                Assert.True(VersionControl.CheckVersions(new UnitOfWork(layer)));
-                Assert.True(VersionControl.CheckVersions(new UnitOfWork(layer)));
+                Assert.Empty(UserControlsTests.CloseMessageBoxes(() =>
+                {
+                    Assert.True(VersionControl.CheckVersions(new UnitOfWork(layer)));
+                    Assert.True(VersionControl.CheckVersions(new UnitOfWork(layer)));
+                }));
                 Session session = new Session(layer);
                 Assert.Equal(new[] { "Tom", "Fred" }, new XPCollection<Customer>(session).Select(c => c.FirstName));
                 Assert.Equal(Role.Admin, new XPQuery<User>(session).Single(u => u.LoginName == "Admin").Role);
                 Assert.Equal(new[] { "FR", "ES", "DE", "IT" }, new XPCollection<MultiLanguage>(session).Select(l => l.Language));
                 Versioning versioning = new XPQuery<Versioning>(session).Single();
-                Assert.Equal(10, versioning.GetCurrentDataLayerAssemblyVersion);
-                Assert.Equal(3, versioning.DataBaseVersion);
-                Assert.Equal(1L, session.ExecuteScalar("SELECT COUNT(*) FROM sqlite_master WHERE name IN ('Upgrade3', 'Upgrade11')"));
+                // Version 1.0 of the data layer: scripts up to 100 run, so 3 and 11 but not 101.
+                Assert.Equal(100, versioning.GetCurrentDataLayerAssemblyVersion);
+                Assert.Equal(11, versioning.DataBaseVersion);
+                Assert.Equal(2L, session.ExecuteScalar("SELECT COUNT(*) FROM sqlite_master WHERE name IN ('Upgrade3', 'Upgrade11', 'Upgrade101')"));
             }
         }
 
@@ -149,15 +165,45 @@ namespace Tests
             SalesParameter read = ParameterTool.GetObject<SalesParameter>(xml);
             Assert.Equal(enumTimeType.LastMonth, read.TimeType);
             Assert.Equal(new[] { "North" }, read.Store);
+            // No xml: a new object, or null when none is asked for.
+            Assert.NotNull(ParameterTool.GetObject<SalesParameter>(null));
+            Assert.Null(ParameterTool.GetObject<SalesParameter>(null, false));
+        }
+
+        [Fact]
+        public void MollieSmsSendsEachValueWholeAndReadsTheGatewaysAnswer()
+        {
+            string address = FreeLocalAddress();
+            using (HttpListener gateway = new HttpListener())
+            {
+                gateway.Prefixes.Add(address);
+                gateway.Start();
+                Task<NameValueCollection> query = Task.Run(() =>
+                {
+                    HttpListenerContext context = gateway.GetContext();
+                    NameValueCollection values = context.Request.QueryString;
+                    byte[] reply = Encoding.UTF8.GetBytes("<?xml version=\"1.0\"?><response><item type=\"sms\"><recipients>1</recipients>"
+                        + "<success>true</success><resultcode>10</resultcode><resultmessage>Message successfully sent.</resultmessage></item></response>");
+                    context.Response.ContentType = "text/xml";
+                    context.Response.OutputStream.Write(reply, 0, reply.Length);
+                    context.Response.Close();
+                    return values;
+                });
+                MollieSMS sms = new MollieSMS { Username = "shop", Password = "p&ss+1", Recipients = "31612345678", Originator = "Shop", Message = "Tom & Jerry: 2 for #1, café" };
+                // The gateway's address is fixed in the code; the test points it at its own listener.
+                typeof(MollieSMS).GetField("_SecureMollieUrl", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(sms, new Uri(address + "xml/sms/"));
+                sms.Send();
+
+                Assert.True(query.Wait(10000));
+                Assert.Equal(("Tom & Jerry: 2 for #1, café", "p&ss+1", "1"), (query.Result["message"], query.Result["password"], query.Result["gateway"]));
+                Assert.Equal((true, 10, "Message successfully sent."), (sms.Success, sms.ResultCode, sms.ResultMessage));
+            }
         }
 
         [Fact]
         public void SoapClientsCallTheirServices()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            string address = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
-            free.Stop();
+            string address = FreeLocalAddress();
             List<string> requests = new List<string>();
             using (HttpListener service = new HttpListener())
             {

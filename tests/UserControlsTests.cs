@@ -55,6 +55,29 @@ namespace Tests
         }
 
         /// <summary>
+        /// Runs the action while a timer closes each message box that it opens; returns their captions.
+        /// </summary>
+        internal static List<string> CloseMessageBoxes(Action action)
+        {
+            var captions = new List<string>();
+            List<Form> open = Application.OpenForms.Cast<Form>().ToList();
+            using (var closer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                closer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Except(open).ToList())
+                    {
+                        captions.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                closer.Start();
+                action();
+            }
+            return captions;
+        }
+
+        /// <summary>
         /// Clicks the named buttons in turn; they take no focus, so a mouse click only raises Click.
         /// </summary>
         private static void Click(Control parent, params string[] names)
@@ -94,22 +117,15 @@ namespace Tests
         {
             var pad = new NumKeyPad { CustomerPoints = customerPoints };
             var results = new List<object>();
-            var captions = new List<string>();
+            List<string> captions;
             pad.OnEditFinished += value => results.Add(value);
-            using (Form host = Host(pad))
-            using (var closer = new System.Windows.Forms.Timer { Interval = 200 })
+            using (Host(pad))
             {
-                closer.Tick += (sender, e) =>
+                captions = CloseMessageBoxes(() =>
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != host).ToList())
-                    {
-                        captions.Add(box.Text);
-                        box.Close();
-                    }
-                };
-                closer.Start();
-                Click(pad, keys);
-                Click(pad, "btnDengyu");
+                    Click(pad, keys);
+                    Click(pad, "btnDengyu");
+                });
             }
 
             Assert.Empty(results);

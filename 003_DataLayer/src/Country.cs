@@ -19,6 +19,10 @@ namespace DataLayer
 			_resourceManager = new ResourceManager(typeof(CountryStrings));
 		}
 
+		/// <summary>
+		/// The raw key is what is stored, under the CountryName column.
+		/// </summary>
+		[Persistent("CountryName")]
 		private string _countryName;
 
 		/// <summary>
@@ -26,11 +30,12 @@ namespace DataLayer
 		/// value is returned instead. The setter always stores the raw key and never the
 		/// translation.
 		/// </summary>
+		[NonPersistent]
 		public string CountryName
 		{
 			get 
 			{
-				string stringToReturn = this._resourceManager.GetString(this._countryName);
+				string stringToReturn = this._countryName == null ? null : this._resourceManager.GetString(this._countryName);
 				if (!string.IsNullOrEmpty(stringToReturn))
 				{
 					return stringToReturn;

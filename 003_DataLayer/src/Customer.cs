@@ -95,14 +95,10 @@ namespace DataLayer
 
         private int _StoreId;
 
-        /// <summary>
-        /// The property is named MemberID, but it is stored under the name "MemberId". Any code
-        /// that looks the value up by name must use "MemberId".
-        /// </summary>
         public string MemberID
         {
             get { return this._MemberId; }
-            set { base.SetPropertyValue<string>("MemberId", ref this._MemberId, value); }
+            set { base.SetPropertyValue<string>("MemberID", ref this._MemberId, value); }
         }
 
         private string _MemberId;
@@ -282,7 +278,7 @@ namespace DataLayer
                     this.tanningIntakeData.Customer = this;
                 }
 
-                OnChanged("PrevTanningIntakeData");
+                OnChanged("TanningIntakeData");
             }
         }
 

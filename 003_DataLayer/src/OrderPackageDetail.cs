@@ -37,9 +37,7 @@ namespace DataLayer
         public OrderedProduct OrderPackage
         {
             get { return _orderPackage; }
-            // The change is raised under the name "OrderedProduct", not "OrderPackage", so
-            // listeners watching the property name will not match.
-            set { SetPropertyValue<OrderedProduct>("OrderedProduct", ref _orderPackage, value); }
+            set { SetPropertyValue<OrderedProduct>("OrderPackage", ref _orderPackage, value); }
         }
 
         /// <summary>

@@ -28,9 +28,9 @@ namespace DataLayer {
         public int GetCurrentDataLayerAssemblyVersion {
             get {
                 Version version = System.Reflection.Assembly.GetAssembly(GetType()).GetName().Version;
-                // Joins Major and Minor as decimal text: version 2.5 gives 25 and version 12.3
-                // gives 123.
-                int versionValue = int.Parse(version.Major.ToString() + version.Minor.ToString());
+                // Major times 100 plus Minor, so versions order as numbers: 2.5 gives 205, 2.10 gives
+                // 210 and 3.0 gives 300.
+                int versionValue = version.Major * 100 + version.Minor;
                 return versionValue;
             }
         }

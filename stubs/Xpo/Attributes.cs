@@ -25,6 +25,15 @@ namespace DevExpress.Xpo
         public int Size { get; private set; }
     }
 
+    /// <summary>The field is stored, under the column name given or else its own name.</summary>
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class PersistentAttribute : Attribute
+    {
+        public PersistentAttribute() { }
+        public PersistentAttribute(string mapTo) { MapTo = mapTo; }
+        public string MapTo { get; private set; }
+    }
+
     /// <summary>The property is not stored.</summary>
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Class)]
     public sealed class NonPersistentAttribute : Attribute { }

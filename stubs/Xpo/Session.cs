@@ -133,7 +133,7 @@ namespace DevExpress.Xpo
                 {
                     XPMemberInfo member = info.Members[i];
                     if (!member.IsDelayed)
-                        member.Property.SetValue(obj, Read(member, row[i + 1]));
+                        member.SetValue(obj, Read(member, row[i + 1]));
                 }
             }
             finally
@@ -147,8 +147,8 @@ namespace DevExpress.Xpo
             if (member.Converter != null)
                 return member.Converter.ConvertFromStorageType(XPClassInfo.FromStorage(value, member.Converter.StorageType));
             if (member.IsReference)
-                return value is DBNull || value == null ? null : GetObjectByKey(member.Property.PropertyType, Convert.ToInt32(value));
-            return XPClassInfo.FromStorage(value, member.Property.PropertyType);
+                return value is DBNull || value == null ? null : GetObjectByKey(member.MemberType, Convert.ToInt32(value));
+            return XPClassInfo.FromStorage(value, member.MemberType);
         }
 
         internal void Reload(XPObject obj)
@@ -190,7 +190,7 @@ namespace DevExpress.Xpo
                 List<object> values = new List<object>();
                 foreach (XPMemberInfo member in members)
                 {
-                    object value = member.IsDelayed ? obj.DelayedValues[member.Name] : member.Property.GetValue(obj);
+                    object value = member.IsDelayed ? obj.DelayedValues[member.Name] : member.GetValue(obj);
                     XPObject reference = value as XPObject;
                     if (reference != null && reference.Oid <= 0 && reference.Session == this)
                         Write(reference);

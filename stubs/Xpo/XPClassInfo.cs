@@ -1,5 +1,6 @@
 // Stand-in for DevExpress XPO (DevExpress.Xpo.Metadata): what the replacement knows of a
-// persistent class, read by reflection: its table, its stored members and its collections.
+// persistent class, read by reflection: its table, its stored members (public properties and
+// [Persistent] fields) and its collections.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -11,10 +12,28 @@ namespace DevExpress.Xpo.Metadata
     public class XPMemberInfo
     {
         internal PropertyInfo Property;
+        /// <summary>A field marked [Persistent], stored under ColumnName; null for a property.</summary>
+        internal FieldInfo Field;
+        internal string ColumnName;
         internal ValueConverter Converter;
         internal bool IsDelayed;
 
-        public string Name { get { return Property.Name; } }
+        public string Name { get { return Field != null ? ColumnName : Property.Name; } }
+
+        internal Type MemberType { get { return Field != null ? Field.FieldType : Property.PropertyType; } }
+
+        internal object GetValue(object obj)
+        {
+            return Field != null ? Field.GetValue(obj) : Property.GetValue(obj);
+        }
+
+        internal void SetValue(object obj, object value)
+        {
+            if (Field != null)
+                Field.SetValue(obj, value);
+            else
+                Property.SetValue(obj, value);
+        }
 
         internal Type StoredType
         {
@@ -22,17 +41,17 @@ namespace DevExpress.Xpo.Metadata
             {
                 if (Converter != null)
                     return Converter.StorageType;
-                return IsReference ? typeof(int) : Nullable.GetUnderlyingType(Property.PropertyType) ?? Property.PropertyType;
+                return IsReference ? typeof(int) : Nullable.GetUnderlyingType(MemberType) ?? MemberType;
             }
         }
 
-        internal bool IsReference { get { return typeof(XPObject).IsAssignableFrom(Property.PropertyType); } }
+        internal bool IsReference { get { return typeof(XPObject).IsAssignableFrom(MemberType); } }
 
         internal string AssociationName
         {
             get
             {
-                AssociationAttribute association = Property.GetCustomAttribute<AssociationAttribute>();
+                AssociationAttribute association = Property == null ? null : Property.GetCustomAttribute<AssociationAttribute>();
                 return association == null ? null : association.Name;
             }
         }
@@ -85,6 +104,12 @@ namespace DevExpress.Xpo.Metadata
                         if (member.Converter != null || member.IsReference || IsStorable(member.StoredType))
                             info.Members.Add(member);
                     }
+                    foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+                    {
+                        PersistentAttribute persistent = field.GetCustomAttribute<PersistentAttribute>();
+                        if (persistent != null)
+                            info.Members.Add(new XPMemberInfo { Field = field, ColumnName = persistent.MapTo ?? field.Name });
+                    }
                     infos[type] = info;
                 }
                 return info;
@@ -105,7 +130,7 @@ namespace DevExpress.Xpo.Metadata
         internal XPMemberInfo FindAssociated(string associationName, Type ownerType)
         {
             return Members.FirstOrDefault(m => m.IsReference && m.AssociationName == associationName
-                && m.Property.PropertyType.IsAssignableFrom(ownerType));
+                && m.MemberType.IsAssignableFrom(ownerType));
         }
 
         /// <summary>The value as it is written to its column.</summary>

@@ -124,9 +124,9 @@ namespace Support
                 int separator = text.IndexOf('`', position);
                 if (separator == -1)
                 {
-                    string last = text.Substring(position, text.Length - position);
+                    string last = text.Substring(start, text.Length - start);
                     last = SystemHasher.Unescape(last);
-                    items.Add(last);
+                    items.Add(last == EmptyValueMarker ? string.Empty : last == EscapedEmptyValueMarker ? EmptyValueMarker : last);
                     break;
                 }
                 if (separator > 0 && text[separator - 1] == '~')

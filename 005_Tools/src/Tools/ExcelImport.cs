@@ -99,13 +99,13 @@ namespace Tools
         }
 
         /// <summary>
-        /// True when no local or stored object has the same value of p as x. A null value in y
-        /// throws on Equals.
+        /// True when no local or stored object has the same value of p as x; two null values count
+        /// as the same.
         /// </summary>
         private static bool equalX(T x, PropertyInfo p, List<T> localObject, XPCollection<T> poidObject)
         {
-            return (!localObject.Any(delegate(T y) { return p.GetValue(y, null).Equals(p.GetValue(x, null)); }) &&
-                    !poidObject.Any(delegate(T y) { return p.GetValue(y, null).Equals(p.GetValue(x, null)); }));
+            return (!localObject.Any(delegate(T y) { return Equals(p.GetValue(y, null), p.GetValue(x, null)); }) &&
+                    !poidObject.Any(delegate(T y) { return Equals(p.GetValue(y, null), p.GetValue(x, null)); }));
         }
 
         /// <summary>

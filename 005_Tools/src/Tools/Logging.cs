@@ -35,18 +35,20 @@ namespace Tools
         {
             if (XpoDefault.DataLayer == null)
                 return;
-            var session = new UnitOfWork(XpoDefault.DataLayer);
-            DataLayer.Logging log = new DataLayer.Logging(session)
+            using (var session = new UnitOfWork(XpoDefault.DataLayer))
             {
-                ApplicationName = applicationName,
-                DateTime = DateTime.Now,
-                EventDescription = message,
-                StoreId = storeId,
-                UserId = userId
-            };
-            if (session.InTransaction)
-            {
-                session.CommitChanges();
+                DataLayer.Logging log = new DataLayer.Logging(session)
+                {
+                    ApplicationName = applicationName,
+                    DateTime = DateTime.Now,
+                    EventDescription = message,
+                    StoreId = storeId,
+                    UserId = userId
+                };
+                if (session.InTransaction)
+                {
+                    session.CommitChanges();
+                }
             }
         }
     }

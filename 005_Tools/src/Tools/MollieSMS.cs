@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Text;
 using System.Xml;
 
@@ -164,20 +165,21 @@ namespace Tools
 
                 urlSend = _SecureMollieUrl + _Service;
 			}
-			string XmlData = "username=" + _Username;
-			XmlData += "&password=" + _Password;
-			XmlData += "&originator=" + _Originator;
-			XmlData += "&recipients=" + _Recipients;
-			XmlData += "&gateway=" + _Gateway;
-			XmlData += "&reference=" + _Reference;
-			XmlData += "&message=" + _Message;
+			// Each value is URL-encoded, so an '&', '+', '#' or accented letter stays inside its value.
+			string XmlData = "username=" + WebUtility.UrlEncode(_Username);
+			XmlData += "&password=" + WebUtility.UrlEncode(_Password);
+			XmlData += "&originator=" + WebUtility.UrlEncode(_Originator);
+			XmlData += "&recipients=" + WebUtility.UrlEncode(_Recipients);
+			XmlData += "&gateway=" + WebUtility.UrlEncode(_Gateway);
+			XmlData += "&reference=" + WebUtility.UrlEncode(_Reference);
+			XmlData += "&message=" + WebUtility.UrlEncode(_Message);
 			if(_Type != string.Empty)
 			{
-				XmlData += "&type=" + _Type;
+				XmlData += "&type=" + WebUtility.UrlEncode(_Type);
 			}
 			if(_UDH != string.Empty)
 			{
-				XmlData += "&udh=" + _UDH;
+				XmlData += "&udh=" + WebUtility.UrlEncode(_UDH);
 			}
 			
 
@@ -191,30 +193,32 @@ namespace Tools
 			XmlData += "&sendtime=" + sb;
 
 			string msg = "";
-			XmlTextReader reader = new XmlTextReader( string.Format("{0}?{1}" ,urlSend, XmlData)); 
-			reader.XmlResolver = null;
-			while(reader.Read())
+			using (XmlTextReader reader = new XmlTextReader( string.Format("{0}?{1}" ,urlSend, XmlData)))
 			{
-				if(reader.NodeType == XmlNodeType.Element)
+				reader.XmlResolver = null;
+				while(reader.Read())
 				{
-					switch (reader.LocalName)
+					if(reader.NodeType == XmlNodeType.Element)
 					{
-						case "successcount":
-							_SuccessCount = int.Parse(reader.ReadString());
-							msg += "SuccessCount: " + _SuccessCount.ToString() + "\n";
-							break;
-						case "success":
-							_Success = bool.Parse(reader.ReadString());
-							msg += "Success: " + _Success.ToString() + "\n";
-							break;
-						case "resultcode":
-							_ResultCode = int.Parse(reader.ReadString());
-							msg += "ResultCode: " + _ResultCode.ToString() + "\n";
-							break;
-						case "resultmessage":
-							_ResultMessage = reader.ReadString();
-							msg += "ResultMessage: " + _ResultMessage + "\n";
-							break;
+						switch (reader.LocalName)
+						{
+							case "successcount":
+								_SuccessCount = int.Parse(reader.ReadString());
+								msg += "SuccessCount: " + _SuccessCount.ToString() + "\n";
+								break;
+							case "success":
+								_Success = bool.Parse(reader.ReadString());
+								msg += "Success: " + _Success.ToString() + "\n";
+								break;
+							case "resultcode":
+								_ResultCode = int.Parse(reader.ReadString());
+								msg += "ResultCode: " + _ResultCode.ToString() + "\n";
+								break;
+							case "resultmessage":
+								_ResultMessage = reader.ReadString();
+								msg += "ResultMessage: " + _ResultMessage + "\n";
+								break;
+						}
 					}
 				}
 			}

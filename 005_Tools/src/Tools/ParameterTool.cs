@@ -49,11 +49,11 @@ namespace Tools
         {
             xmlser = new XmlSerializer(typeof(T));
             MemoryStream memStream = new MemoryStream();
-            byte[] arrbytes = Encoding.UTF8.GetBytes(xml);
+            byte[] arrbytes = Encoding.UTF8.GetBytes(xml ?? string.Empty);
             memStream.Write(arrbytes, 0, arrbytes.Length);
             memStream.Position = 0L;
 
-            var t = xmlser.Deserialize(memStream);
+            var t = xml == null ? null : xmlser.Deserialize(memStream);
             T res;
             if(t == null)
             {

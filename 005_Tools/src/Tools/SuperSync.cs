@@ -51,8 +51,10 @@ namespace Tools
                         c.PlanEasySynced = true;
                         c.Save();
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        // The customer stays unsynced and gets new credentials on the next run.
+                        Logging.LogToEventLog("Customer sync failed for customer " + c.Oid + ": " + ex.Message, System.Diagnostics.EventLogEntryType.Error);
                     }
                 }
             }

@@ -129,7 +129,10 @@ namespace Tools
 					// Run the scripts.
 					foreach (FileInfo item in filesToUpdate.Values)
 					{
-						string script = item.OpenText().ReadToEnd();
+						string script;
+						// A .sql.gz script is decompressed as it is read.
+						using (StreamReader reader = item.Name.ToLowerInvariant().EndsWith(".gz") ? new StreamReader(new GZipStream(item.OpenRead(), CompressionMode.Decompress)) : item.OpenText())
+							script = reader.ReadToEnd();
 						try
 						{
 							if (Connection.UseSQLLite())
@@ -177,8 +180,8 @@ namespace Tools
 		}
 
 		/// <summary>
-		/// Strips every "--" comment by removing the text from the marker up to 21 characters past
-		/// the first CRLF in the content, and loops until no "--" remains.
+		/// Strips every "--" comment by removing the text from the marker to the end of its line,
+		/// and loops until no "--" remains.
 		/// </summary>
 		private static string RemoveCommentary(ref string content)
 		{
@@ -192,7 +195,11 @@ namespace Tools
 				{
 					break;
 				}
-				posEnd = content.IndexOf("\r\n", StringComparison.Ordinal) + 21;
+				posEnd = content.IndexOf('\n', posBegin);
+				if (posEnd < 0)
+				{
+					posEnd = content.Length;
+				}
 				string substr = content.Substring(posBegin, posEnd - posBegin);
 				// Replace removes every occurrence of that substring, not only the one found.
 				content = content.Replace(substr, "");
