@@ -41,6 +41,7 @@ namespace BoxHandler
             statement += "DECLARE @BackupResult int " + Environment.NewLine;
             statement += "SET @BackupResult = 0 " + Environment.NewLine;
             statement += "-- Make the backup device permanent." + Environment.NewLine;
+            statement += "IF NOT EXISTS (SELECT * FROM sys.backup_devices WHERE name = @Device)" + Environment.NewLine;
             statement += "EXEC sp_addumpdevice " + Environment.NewLine;
             statement += "'disk', " + Environment.NewLine;
             // Single quotes are doubled so the path stays inside the T-SQL string literal.
@@ -49,8 +50,8 @@ namespace BoxHandler
             statement += "'" + EscapeLiteral(path);
             statement += ".Bak' " + Environment.NewLine;
             statement += "-- Backup the files to the backup device." + Environment.NewLine;
-            statement += "BACKUP DATABASE AdServerBackup" + Environment.NewLine;
-            statement += "TO AdServerBackup" + Environment.NewLine;
+            statement += "BACKUP DATABASE " + QuoteIdentifier(connection.Database) + Environment.NewLine;
+            statement += "TO " + QuoteIdentifier(path + ".Bak") + Environment.NewLine;
             statement += "-- Detect any errors" + Environment.NewLine;
             statement += "SET @Error = @@Error" + Environment.NewLine;
             statement += "-- Start the restore process." + Environment.NewLine;
@@ -72,8 +73,9 @@ namespace BoxHandler
                 SqlCommand cmd = new SqlCommand(
                      statement,
                       myConnection);
-                // The fixed script runs first on the same command object; if it throws, the real
-                // backup below never runs.
+                // The script first backs the database up to its permanent device, added on the first
+                // run; if it throws, the timestamped backup below never runs.
+                cmd.Parameters.AddWithValue("@Device", path + ".Bak");
                 cmd.ExecuteNonQuery();
 
                 cmd.CommandText = sql;
@@ -141,6 +143,7 @@ namespace BoxHandler
             catch (Exception ex)
             {
                 Logging.LogToEventLog("Exception" + ex.Message, System.Diagnostics.EventLogEntryType.Information);
+                connection.Dispose();
                 this.ErrorMessage = ex.Message;
                 return false;
             }

@@ -137,6 +137,7 @@ namespace BoxHandler
             {
                 bool result = storage.DeleteFileSystemEntry(item);
             }
+            storage.Close();
         }
 
 
@@ -163,7 +164,7 @@ namespace BoxHandler
         {
             try
             {
-                this.GetDropBox();
+                this.GetDropBox().Close();
                 return true;
             }
             catch (Exception ex)
@@ -178,10 +179,11 @@ namespace BoxHandler
         /// </summary>
         public bool UploadFile(byte[] sourceBytes, string targetFileName, int backupId = 0)
         {
+            CloudStorage storage = null;
             try
             {
                 MemoryStream stream = new MemoryStream(sourceBytes);
-                CloudStorage storage = this.GetDropBox();
+                storage = this.GetDropBox();
                 ICloudFileSystemEntry entry = storage.UploadFile(stream, targetFileName, storage.GetFolder("/Apps/PostsServerBackup/"));
                 storage.Close();
 
@@ -200,6 +202,8 @@ namespace BoxHandler
             }
             catch (Exception exception)
             {
+                if (storage != null)
+                    storage.Close();
                 return false;
             }
         }
