@@ -25,6 +25,12 @@ namespace Tests
                 File.Copy(plugin, Path.Combine(Directory.CreateDirectory("plugins").FullName, "CardPlugin.dll"));
                 ICard card = Assert.Single(new TemplateLoader().Cards);
                 Assert.Equal(("Plain member card", CardType.MemberCard), (card.CardDisplayName, card.CardType));
+
+                // A file that is no assembly shows the message, and the plug-in's card still loads.
+                File.WriteAllText(Path.Combine("plugins", "Notes.dll"), "not an assembly");
+                TemplateLoader loader = null;
+                Assert.Equal(new[] { "Error" }, UserControlsTests.CloseMessageBoxes(() => loader = new TemplateLoader()));
+                Assert.Single(loader.Cards);
             }
             finally
             {

@@ -23,22 +23,23 @@ namespace Cards
 
             if (Cards == null) Cards = new List<ICard>();
 
-            // The query is lazy, so each file is loaded inside the loop, but outside the try; a
-            // file that is not a valid assembly throws out of the constructor.
-            var assems = pluginDirInfo.GetFiles("*.dll").Select(file => Assembly.LoadFile(file.FullName));
+            // Each file is loaded inside the try, so a file that is not a valid assembly shows the
+            // message and the other plug-ins still load.
+            var files = pluginDirInfo.GetFiles("*.dll");
 
-            foreach (var assem in assems)
+            foreach (var file in files)
             {
                 try
                 {
+                    var assem = Assembly.LoadFile(file.FullName);
                     // One failing type or constructor skips the rest of that assembly and shows
                     // one message per failing assembly.
                     Type[] theTypes = assem.GetTypes();
                     foreach (var theInterface in theTypes)
                     {
-                        // Abstract types and interfaces that implement ICard would make
-                        // CreateInstance throw.
-                        if (theInterface.ImplementsInterface(typeof(ICard)))
+                        // Abstract types and interfaces that implement ICard are skipped, as
+                        // CreateInstance would throw on them.
+                        if (theInterface.ImplementsInterface(typeof(ICard)) && !theInterface.IsAbstract)
                         {
                             Cards.Add((ICard)Activator.CreateInstance(theInterface));
                         }
