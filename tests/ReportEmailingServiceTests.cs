@@ -1,10 +1,13 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Configuration.Install;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.ServiceProcess;
 using System.Threading.Tasks;
 using DataLayer;
 using DevExpress.Xpo;
@@ -121,16 +124,21 @@ namespace Tests
             {
                 UnitOfWork uow = new UnitOfWork(layer);
                 new EmailCenterSetting(uow) { Host = "127.0.0.1", Port = smtp.Port, Account = "reports@shop.example", From = "Shop" };
-                ReportEmailingInfo due = new ReportEmailingInfo(uow) { Report = enumReportType.SalesReport, SendPeriod = enumSendPeriod.Daily, User = new User(uow) { Email = "ann@shop.example" } };
+                ReportEmailingInfo due = new ReportEmailingInfo(uow) { Report = enumReportType.SalesReport, SendPeriod = enumSendPeriod.Daily, SendTime = DateTime.Today, User = new User(uow) { Email = "ann@shop.example" } };
                 // Sent yesterday and its hour not reached yet: skipped, unless the pass runs at 23h.
                 ReportEmailingInfo notDue = new ReportEmailingInfo(uow) { SendPeriod = enumSendPeriod.Daily, LastSendTime = DateTime.Now.AddDays(-1), SendTime = DateTime.Today.AddHours(23), User = new User(uow) { Email = "bob@shop.example" } };
                 new ReportEmailingInfo(uow) { SendPeriod = enumSendPeriod.Daily, User = new User(uow) { Email = "not an address" } };
+                // Their hour reached but already sent today: skipped, whatever the day.
+                foreach (enumSendPeriod period in new[] { enumSendPeriod.Daily, enumSendPeriod.Weekly, enumSendPeriod.Monthly })
+                    new ReportEmailingInfo(uow) { SendPeriod = period, LastSendTime = DateTime.Now, SendTime = DateTime.Today, User = new User(uow) { Email = "carl@shop.example" } };
 
                 new SystemSetting(uow) { EnableTierLevel = true, ServiceExecutionTime = DateTime.Now.AddMinutes(30) };
-                TierLevel bronze = new TierLevel(uow) { LevelName = "Bronze", Level = 1 };
-                TierLevel gold = new TierLevel(uow) { LevelName = "Gold", Level = 2, SpendMin = 100, VisitMin = 5 };
-                Customer[] customers = Enumerable.Range(0, 3).Select(i => new Customer(uow) { FirstName = "C" + i }).ToArray();
-                CustomerReward reward = new CustomerReward(uow) { Customer = customers[2], TierLevel = gold };
+                // Level 1 is the top tier; a tier is kept for RemainLevel months after the upgrade.
+                TierLevel gold = new TierLevel(uow) { LevelName = "Gold", Level = 1, SpendMin = 100, VisitMin = 5, RemainLevel = 12 };
+                TierLevel bronze = new TierLevel(uow) { LevelName = "Bronze", Level = 2 };
+                Customer[] customers = Enumerable.Range(0, 4).Select(i => new Customer(uow) { FirstName = "C" + i }).ToArray();
+                CustomerReward reward = new CustomerReward(uow) { Customer = customers[2], TierLevel = gold, UpgradeDate = DateTime.Now.AddMonths(-13) };
+                CustomerReward kept = new CustomerReward(uow) { Customer = customers[3], TierLevel = gold, UpgradeDate = DateTime.Now.AddMonths(-1) };
                 uow.CommitChanges();
                 DegradeHelper.IsHaveExecution = false;
                 bool notDueSkipped = DateTime.Now.Hour < 23;
@@ -145,13 +153,25 @@ namespace Tests
                 Assert.True(check.GetObjectByKey<ReportEmailingInfo>(due.Oid).LastSendTime > DateTime.Now.AddMinutes(-5));
                 Assert.Equal(notDueSkipped, check.GetObjectByKey<ReportEmailingInfo>(notDue.Oid).LastSendTime < DateTime.Today);
 
-                // No visits: only Bronze qualifies, a lower Level, so the customer moves down.
+                // No visits: only Bronze qualifies. The customer whose Gold tier has run past its
+                // 12 months moves down; the one upgraded a month ago keeps Gold.
                 Assert.Equal("Bronze", check.GetObjectByKey<CustomerReward>(reward.Oid).TierLevel.LevelName);
+                Assert.Equal("Gold", check.GetObjectByKey<CustomerReward>(kept.Oid).TierLevel.LevelName);
                 TierLevelHistory history = new XPCollection<TierLevelHistory>(check).Single();
                 Assert.Equal(new[] { "Gold", "Bronze" }, new[] { history.CurrentLevel.LevelName, history.NewLevel.LevelName });
                 Assert.Equal(customers[2].Oid, history.Customer.Oid);
             }
             XpoDefault.DataLayer = null;
+        }
+
+        [Fact]
+        public void InstallWithAnAccountNameRunsTheServiceAsThatAccount()
+        {
+            ProjectInstaller installer = new ProjectInstaller { Context = new InstallContext(null, new[] { "AccountName=shop\\mailer", "Password=secret" }) };
+            // The Windows service manager is not here, so the install itself fails.
+            Record.Exception(() => installer.Install(new Hashtable()));
+            ServiceProcessInstaller process = installer.Installers.OfType<ServiceProcessInstaller>().Single();
+            Assert.Equal((ServiceAccount.User, "shop\\mailer", "secret"), (process.Account, process.Username, process.Password));
         }
 
         [Fact]

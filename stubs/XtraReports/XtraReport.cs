@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.XtraReports.UI.XtraReport (DevExpress XtraReports): no report layout or
 // renderer. ExportToImage draws the report's title (its class name), one line for each row of
 // DataSource and one for each entry of the chart data with System.Drawing, on a page of A4
-// proportions that grows with the lines.
+// proportions that grows with the lines. A component, disposed as the real one is.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,7 +13,7 @@ using DevExpress.Xpo;
 
 namespace DevExpress.XtraReports.UI
 {
-    public class XtraReport
+    public class XtraReport : System.ComponentModel.Component
     {
         private const int LineHeight = 18;
 

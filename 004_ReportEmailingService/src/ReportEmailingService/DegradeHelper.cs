@@ -56,9 +56,9 @@ namespace ReportEmailingService
                     // tier can change.
                     if (customerLevel != null && newCustomerLevel != null && customerLevel != newCustomerLevel)
                     {
-                        // A change goes through while the tier is still inside RemainLevel months
-                        // of the last upgrade, or whenever the new tier has a lower Level number.
-                        if ((customerReward.UpgradeDate != null && customerReward.UpgradeDate.Value.AddMonths(customerLevel.RemainLevel) > DateTime.Now)
+                        // A change goes through once RemainLevel months have passed since the last
+                        // upgrade, or whenever the new tier has a lower Level number.
+                        if ((customerReward.UpgradeDate != null && customerReward.UpgradeDate.Value.AddMonths(customerLevel.RemainLevel) <= DateTime.Now)
                              || (newCustomerLevel.Level < customerLevel.Level))
                         {
                             customerReward.IsHaveVisited = false;
@@ -84,6 +84,7 @@ namespace ReportEmailingService
             {
                 session.CommitChanges();
             }
+            session.Dispose();
         }
 
         public static void ExecutionLevelCheck(DateTime startTime, DateTime endTime)
@@ -91,7 +92,9 @@ namespace ReportEmailingService
             Logging.LogToEventLog("开始时间：" + startTime.ToString() + "结束时间：" + endTime.ToString(), System.Diagnostics.EventLogEntryType.Information);
             if (startTime <= endTime)
             {
-                var setting = new XPCollection<SystemSetting>(new Session(XpoDefault.DataLayer)).FirstOrDefault();
+                Session settingSession = new Session(XpoDefault.DataLayer);
+                var setting = new XPCollection<SystemSetting>(settingSession).FirstOrDefault();
+                settingSession.Dispose();
                 if (setting != null)
                 {
                     if (setting.EnableTierLevel == true)

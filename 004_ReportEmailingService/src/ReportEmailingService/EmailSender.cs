@@ -89,12 +89,10 @@ namespace ReportEmailingService
                     //Daily
                     if (info.SendPeriod == enumSendPeriod.Daily)
                     {
-                        // Daily rule: the record is skipped only while both hold: sent within the
-                        // last 7 days, and the current hour is before SendTime.Hour. From
-                        // SendTime.Hour onward it is queued on every run, whatever LastSendTime
-                        // says.
+                        // Daily rule: the record is skipped when it was already sent today, or while
+                        // the current hour is before SendTime.Hour.
                         if (
-                            info.LastSendTime > DateTime.Now.AddDays(-7) && DateTime.Now.Hour < info.SendTime.Hour
+                            info.LastSendTime >= DateTime.Today || DateTime.Now.Hour < info.SendTime.Hour
                             )
                             continue;
                     }
@@ -102,13 +100,13 @@ namespace ReportEmailingService
                     // Weekly
                     if (info.SendPeriod == enumSendPeriod.Weekly)
                     {
-                        // Weekly rule: on a Friday the record is never skipped. On other days it
-                        // is skipped only while both hold: sent within the last 7 days, and the
-                        // current hour is before SendTime.Hour.
+                        // Weekly rule: the record is sent on a Friday only, once. It is skipped on
+                        // other days, and on a Friday once sent that day or while the current hour
+                        // is before SendTime.Hour.
                         if (
                             (DateTime.Now.DayOfWeek != DayOfWeek.Friday)
-                            &&
-                            (info.LastSendTime > DateTime.Now.AddDays(-7) && DateTime.Now.Hour < info.SendTime.Hour)
+                            ||
+                            (info.LastSendTime >= DateTime.Today || DateTime.Now.Hour < info.SendTime.Hour)
                             )
                             continue;
                     }
@@ -116,14 +114,13 @@ namespace ReportEmailingService
                     // Monthly
                     if (info.SendPeriod == enumSendPeriod.Monthly)
                     {
-                        // Monthly rule: on the last day of the month the record is never skipped.
-                        // On other days it is skipped only while it was sent within the last N
-                        // days (N is the length of the current month, e.g. 30 in April) and the
-                        // hour is before SendTime.Hour.
+                        // Monthly rule: the record is sent on the last day of the month only, once.
+                        // It is skipped on other days, and on that day once sent or while the hour
+                        // is before SendTime.Hour.
                         if (
                             (DateTime.Now.Day != DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month))
-                            &&
-                            (info.LastSendTime > DateTime.Now.AddDays((DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month) * -1)) && DateTime.Now.Hour < info.SendTime.Hour)
+                            ||
+                            (info.LastSendTime >= DateTime.Today || DateTime.Now.Hour < info.SendTime.Hour)
                             )
                             continue;
                     }
@@ -312,6 +309,8 @@ namespace ReportEmailingService
                     Stream detailReportImage2 = new MemoryStream();
                     summaryCostReport.ExportToImage(detailReportImage2, ImageFormat.Png);
                     result.Add(detailReportImage2);
+                    profitLossReport.Dispose();
+                    summaryCostReport.Dispose();
                     break;
 
                 case enumReportType.CashRegisterClosureReport:
@@ -474,6 +473,7 @@ namespace ReportEmailingService
             // when ParameterXml is present export a report with no data source when it is absent.
             report.ExportToImage(imageStream, ImageFormat.Png);
             result.Add(imageStream);
+            report.Dispose();
 
             return result;
         }
@@ -534,10 +534,9 @@ namespace ReportEmailingService
                     // the attachment would be read from the end and contain no bytes.
                     attach.Position = 0;
 
-                    System.Net.Mail.Attachment mailAttach = new Attachment(attach, "image/jpg");
-                    // Every attachment gets this same file name, including the extra images of the
-                    // summary report.
-                    mailAttach.ContentDisposition.FileName = "sales_report.jpg";
+                    System.Net.Mail.Attachment mailAttach = new Attachment(attach, "image/png");
+                    // Each image gets its own file name, numbered in the order of the attachments.
+                    mailAttach.ContentDisposition.FileName = "sales_report_" + (_mailMessage.Attachments.Count + 1) + ".png";
 
                     _mailMessage.Attachments.Add(mailAttach);
                 }
@@ -560,6 +559,8 @@ namespace ReportEmailingService
             finally
             {
                 //Release resource
+                _mailMessage.Dispose();
+                smtpClient.Dispose();
                 if (task.Attaches != null)
                 {
                     // The streams are closed whether or not the send succeeded. The task's

@@ -126,7 +126,7 @@ namespace ReportEmailingService
       catch (Exception exByBill)
       {
         // EmailSender failures are logged and swallowed so the hourly cycle continues.
-        Logging.LogToEventLog("ERROR GenerationByBillSturcture: " + exByBill.Message,EventLogEntryType.Information);
+        Logging.LogToEventLog("ERROR GenerationByBillSturcture: " + exByBill.Message,EventLogEntryType.Error);
       }
      
       Logging.LogToEventLog("Thread start to sleep at " + DateTime.Now, EventLogEntryType.Information);

@@ -20,13 +20,15 @@ namespace ReportEmailingService
 
     /// <summary>
     /// AccountName and Password install parameters, when given, override the null credentials set
-    /// in InitializeComponent; absent ones keep those values.
+    /// in InitializeComponent; an account name makes the service run as that user account.
+    /// Absent ones keep those values.
     /// </summary>
     public override void Install(IDictionary stateSaver)
     {
       string user = Context.Parameters["AccountName"];
       if (user != null)
       {
+        serviceProcessInstaller.Account = System.ServiceProcess.ServiceAccount.User;
         serviceProcessInstaller.Username = user;
       }
       string password = Context.Parameters["Password"];
