@@ -195,9 +195,9 @@ namespace User_Controls
         /// </param>
         private void btnPoint_Click(object sender, EventArgs e)
         {
-            // The decimal key sends the current culture's currency separator rather than the "."
-            // caption, so it matches what the numeric mask expects on that machine.
-            SendKeys.Send(CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
+            // The decimal key sends the current culture's number decimal separator rather than the
+            // "." caption, so it matches what the numeric mask expects on that machine.
+            SendKeys.Send(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
         }
 
         /// <summary>
