@@ -36,14 +36,14 @@ namespace BoxHandler
                 if (configuration != null)
                 {
                     configuration.AuthorizationCallBack = new Uri(Res.Resources1.AdServerSettings);
-                    DropBoxRequestToken token = DropBoxStorageProviderTools.GetDropBoxRequestToken(configuration, "YOUR_DROPBOX_APP_KEY", "YOUR_DROPBOX_APP_SECRET");
+                    DropBoxRequestToken token = DropBoxStorageProviderTools.GetDropBoxRequestToken(configuration, AppKey, AppSecret);
                     string url = DropBoxStorageProviderTools.GetDropBoxAuthorizationUrl(configuration, token);
                     Process p = Process.Start(url);
 
                     DialogResult result = XtraMessageBox.Show(Res.Resources1.DropboxAuth, Res.Resources1.DropboxAuthTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
                     {
-                        ICloudStorageAccessToken accessToken = DropBoxStorageProviderTools.ExchangeDropBoxRequestTokenIntoAccessToken(configuration, "YOUR_DROPBOX_APP_KEY", "YOUR_DROPBOX_APP_SECRET", token);
+                        ICloudStorageAccessToken accessToken = DropBoxStorageProviderTools.ExchangeDropBoxRequestTokenIntoAccessToken(configuration, AppKey, AppSecret, token);
                         this.StoreAuthorizationToken(accessToken);
 
                     }
