@@ -58,12 +58,11 @@ namespace BoxHandler
             try
             {
                 Logging.LogToEventLog("Backup", System.Diagnostics.EventLogEntryType.Information);
-                SqlConnection myConnection = connection;
-                myConnection.Open();
+                connection.Open();
                 // Spaces are stripped from the database name and a second-resolution timestamp
                 // added, e.g. "My Db" at 14:05:09 on 3 Feb 2024 gives
                 // "MyDbBackup_2024_02_03_14_05_09.bak".
-                FileName = myConnection.Database.Replace(" ", "") + "Backup_" + DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + ".bak";
+                FileName = connection.Database.Replace(" ", "") + "Backup_" + DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + ".bak";
 
                 // The database name goes in as a bracketed identifier and the full file path as an
                 // escaped literal; path must already end with a separator since FileName is
@@ -72,14 +71,14 @@ namespace BoxHandler
 
                 SqlCommand cmd = new SqlCommand(
                      statement,
-                      myConnection);
+                      connection);
                 // The script first backs the database up to its permanent device, added on the first
                 // run; if it throws, the timestamped backup below never runs.
                 cmd.Parameters.AddWithValue("@Device", path + ".Bak");
                 cmd.ExecuteNonQuery();
 
                 cmd.CommandText = sql;
-                int result = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
 
                 // The row is saved before any upload so its Oid exists to pass to the background
                 // upload.
@@ -119,7 +118,7 @@ namespace BoxHandler
                         // return before it ends.
                         ThreadStart ts = new ThreadStart(delegate
                         {
-                            bool success = dropbox.UploadFile(fileData, FileName, b.Oid);
+                            dropbox.UploadFile(fileData, FileName, b.Oid);
 
                         });
 
@@ -137,8 +136,8 @@ namespace BoxHandler
                 uow.CommitChanges();
 
                 }
-                myConnection.Close();
-                myConnection.Dispose();
+                connection.Close();
+                connection.Dispose();
             }
             catch (Exception ex)
             {

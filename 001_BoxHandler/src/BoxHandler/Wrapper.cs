@@ -38,7 +38,7 @@ namespace BoxHandler
                     configuration.AuthorizationCallBack = new Uri(Res.Resources1.AdServerSettings);
                     DropBoxRequestToken token = DropBoxStorageProviderTools.GetDropBoxRequestToken(configuration, AppKey, AppSecret);
                     string url = DropBoxStorageProviderTools.GetDropBoxAuthorizationUrl(configuration, token);
-                    Process p = Process.Start(url);
+                    Process.Start(url);
 
                     DialogResult result = XtraMessageBox.Show(Res.Resources1.DropboxAuth, Res.Resources1.DropboxAuthTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
@@ -65,7 +65,7 @@ namespace BoxHandler
             using (MemoryStream stream = new MemoryStream())
             {
                 CloudStorage storage = new CloudStorage();
-                ICloudStorageAccessToken token = storage.Open(configuration, accessToken);
+                storage.Open(configuration, accessToken);
                 storage.SerializeSecurityTokenToStream(accessToken, stream);
                 storage.Close();
                 byte[] storedAccessToken = stream.ToArray();
@@ -95,8 +95,7 @@ namespace BoxHandler
 
                 if(rawToken == null)
                        return null;
-                MemoryStream stream = new MemoryStream(rawToken);
-                using (stream)
+                using (MemoryStream stream = new MemoryStream(rawToken))
                 {
                     CloudStorage storage = new CloudStorage();
                     return storage.DeserializeSecurityToken(stream);
@@ -135,7 +134,7 @@ namespace BoxHandler
             IEnumerable<ICloudFileSystemEntry> toDelete = files.Where(f => f.Modified.AddDays(days) < System.DateTime.Now);
             foreach (ICloudFileSystemEntry item in toDelete)
             {
-                bool result = storage.DeleteFileSystemEntry(item);
+                storage.DeleteFileSystemEntry(item);
             }
             storage.Close();
         }
@@ -184,7 +183,7 @@ namespace BoxHandler
             {
                 MemoryStream stream = new MemoryStream(sourceBytes);
                 storage = this.GetDropBox();
-                ICloudFileSystemEntry entry = storage.UploadFile(stream, targetFileName, storage.GetFolder("/Apps/PostsServerBackup/"));
+                storage.UploadFile(stream, targetFileName, storage.GetFolder("/Apps/PostsServerBackup/"));
                 storage.Close();
 
                 using (UnitOfWork uow = new UnitOfWork())
@@ -223,7 +222,7 @@ namespace BoxHandler
             }
 
             CloudStorage cloudStorage = new CloudStorage();
-            ICloudStorageAccessToken token = cloudStorage.Open(config, accessToken);
+            cloudStorage.Open(config, accessToken);
 
             return cloudStorage;
         }
