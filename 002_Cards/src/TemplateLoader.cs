@@ -35,13 +35,13 @@ namespace Cards
                     // One failing type or constructor skips the rest of that assembly and shows
                     // one message per failing assembly.
                     Type[] theTypes = assem.GetTypes();
-                    foreach (var theInterface in theTypes)
+                    foreach (var theType in theTypes)
                     {
                         // Abstract types and interfaces that implement ICard are skipped, as
                         // CreateInstance would throw on them.
-                        if (theInterface.ImplementsInterface(typeof(ICard)) && !theInterface.IsAbstract)
+                        if (theType.ImplementsInterface(typeof(ICard)) && !theType.IsAbstract)
                         {
-                            Cards.Add((ICard)Activator.CreateInstance(theInterface));
+                            Cards.Add((ICard)Activator.CreateInstance(theType));
                         }
                     }
                 }
