@@ -232,28 +232,28 @@ namespace User_Controls
             // when IsEidtPoints is false.
             if (this.CustomerPoints != null)
             {
-                bool flag = false;
+                bool outOfLimit = false;
                 if (this.CustomerPoints < 0)
                 {
                     // With CustomerPoints = -50, entering -60 fails because -60 < -50, while -40
                     // passes.
-                    flag = decimal.Parse(this.editKeyboardText.Text) < (decimal)this.CustomerPoints;
+                    outOfLimit = decimal.Parse(this.editKeyboardText.Text) < (decimal)this.CustomerPoints;
                 }
                 else if (!this.IsEidtPoints)
                 {
                     // With CustomerPoints = 200 and IsEidtPoints false, entering 250 fails and 200
                     // passes, since the comparison is strictly greater-than.
-                    flag = decimal.Parse(this.editKeyboardText.Text) > (decimal)this.CustomerPoints;
+                    outOfLimit = decimal.Parse(this.editKeyboardText.Text) > (decimal)this.CustomerPoints;
                 }
                
-                if (flag)
+                if (outOfLimit)
                 {
                     // The message names the bound the entry must respect: "greater than" for a
                     // negative floor, "less than" for a ceiling.
-                    var point = this.CustomerPoints < 0 ? Languages.GreaterThan : Languages.LessThan;
+                    var comparison = this.CustomerPoints < 0 ? Languages.GreaterThan : Languages.LessThan;
                     DialogResult result =
                         XtraMessageBox.Show(
-                           String.Format(Languages.ValueCompare, point, this.CustomerPoints),
+                           String.Format(Languages.ValueCompare, comparison, this.CustomerPoints),
                             Languages.Warning,
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Warning);
