@@ -251,8 +251,7 @@ namespace User_Controls
                     // The message names the bound the entry must respect: "greater than" for a
                     // negative floor, "less than" for a ceiling.
                     var comparison = this.CustomerPoints < 0 ? Languages.GreaterThan : Languages.LessThan;
-                    DialogResult result =
-                        XtraMessageBox.Show(
+                    XtraMessageBox.Show(
                            String.Format(Languages.ValueCompare, comparison, this.CustomerPoints),
                             Languages.Warning,
                             MessageBoxButtons.OK,
@@ -288,8 +287,7 @@ namespace User_Controls
                 {
                     // Any parse failure is reported as a bad time format and no event is raised,
                     // leaving the text in place.
-                    DialogResult result =
-                        XtraMessageBox.Show(
+                    XtraMessageBox.Show(
                             Languages.TimeFormate,
                             Languages.Warning,
                             MessageBoxButtons.OK,
