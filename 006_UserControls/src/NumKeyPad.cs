@@ -311,7 +311,7 @@ namespace User_Controls
         }
 
         /// <summary>
-        /// The btn_e_KeyDown.
+        /// The editKeyboardText_KeyDown.
         /// </summary>
         /// <param name="sender">
         /// The sender.
@@ -319,7 +319,7 @@ namespace User_Controls
         /// <param name="e">
         /// The e.
         /// </param>
-        private void btn_e_KeyDown(object sender, KeyEventArgs e)
+        private void editKeyboardText_KeyDown(object sender, KeyEventArgs e)
         {
             // Pressing Return in the editor confirms the entry the same way as the "=" button.
             if (e.KeyCode == Keys.Return)
@@ -328,7 +328,7 @@ namespace User_Controls
             }
         }
 
-        private void buttonVcancel_Click(object sender, EventArgs e)
+        private void btn_tosleV_Click(object sender, EventArgs e)
         {
             SendKeys.Send(Resources.Vcanel);
         }
@@ -552,7 +552,7 @@ namespace User_Controls
             this.editKeyboardText.Properties.Mask.MaskType = MaskType.Numeric;
             this.editKeyboardText.Size = new Size(258, 46);
             this.editKeyboardText.TabIndex = 14;
-            this.editKeyboardText.KeyDown += new KeyEventHandler(this.btn_e_KeyDown);
+            this.editKeyboardText.KeyDown += new KeyEventHandler(this.editKeyboardText_KeyDown);
 
             // btn_tosleV
             this.btn_tosleV.AllowFocus = false;
@@ -563,7 +563,7 @@ namespace User_Controls
             this.btn_tosleV.Size = new Size(60, 55);
             this.btn_tosleV.TabIndex = 15;
             this.btn_tosleV.Text = "±";
-            this.btn_tosleV.Click += new EventHandler(this.buttonVcancel_Click);
+            this.btn_tosleV.Click += new EventHandler(this.btn_tosleV_Click);
 
             // NumKeyPad
             this.AutoScaleMode = AutoScaleMode.None;
