@@ -265,12 +265,12 @@ namespace DataLayer
                 if (object.ReferenceEquals(tanningIntakeData, value))
                     return;
 
-                var prevCust = this.tanningIntakeData;
+                var prevIntake = this.tanningIntakeData;
                 this.tanningIntakeData = value;
                 // The old intake is cleared only if it still points to this customer.
-                if ((prevCust != null) && (object.ReferenceEquals(prevCust.Customer, this)))
+                if ((prevIntake != null) && (object.ReferenceEquals(prevIntake.Customer, this)))
                 {
-                    prevCust.Customer = null;
+                    prevIntake.Customer = null;
                 }
 
                 if (this.tanningIntakeData != null)
