@@ -13,7 +13,7 @@ namespace DataLayer
         public EmailCenterSetting(Session session) : base(session) { }
         protected EmailCenterSetting(Session session, XPClassInfo classInfo) : base(session, classInfo) { }
 
-        string _Host = @"smtp.163.com";
+        string _Host = strHost;
         public string Host
         {
             get { return _Host; }
