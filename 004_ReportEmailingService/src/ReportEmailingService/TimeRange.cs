@@ -11,7 +11,7 @@ namespace ReportEmailingService
 
     public static TimeRange CreateTimeRange(DateTime startTime, DateTime endTime)
     {
-      return new TimeRange() { StartTime = startTime, EndTime = endTime };;
+      return new TimeRange() { StartTime = startTime, EndTime = endTime };
     }
 
 
