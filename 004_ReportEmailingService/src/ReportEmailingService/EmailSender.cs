@@ -604,7 +604,7 @@ namespace ReportEmailingService
 
                 // The result is not checked. A failed send has already been logged, and the loop
                 // goes on to the next task.
-                bool result = SendMailTask(task);
+                SendMailTask(task);
             }
         }
 
