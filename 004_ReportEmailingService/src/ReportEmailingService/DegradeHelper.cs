@@ -47,7 +47,7 @@ namespace ReportEmailingService
                         decimal totalAmount = vsList.Sum(v => v.Amount);
                         // If no tier qualifies, newCustomerLevel stays at the current tier and
                         // nothing is recorded.
-                        if ((decimal)tierLevel.SpendMin <= totalAmount && tierLevel.VisitMin <= visitCount)
+                        if (tierLevel.SpendMin <= totalAmount && tierLevel.VisitMin <= visitCount)
                         {
                             newCustomerLevel = tierLevel;
                         }
