@@ -99,15 +99,15 @@ namespace ReportEmailingService
                 {
                     if (setting.EnableTierLevel == true)
                     {
-                        DateTime tier;
+                        DateTime executionTime;
                         DateTime date = setting.ServiceExecutionTime == null ? DateTime.Now.Date : (DateTime)setting.ServiceExecutionTime;
                         // Round-tripping through text at whole-second precision drops the
                         // sub-second part before the window comparison.
-                        tier = DateTime.Parse(date.ToString("yyyy/MM/dd HH:mm:ss"));
-                        Logging.LogToEventLog("升级设置时间：" + tier.ToString(), System.Diagnostics.EventLogEntryType.Information);
+                        executionTime = DateTime.Parse(date.ToString("yyyy/MM/dd HH:mm:ss"));
+                        Logging.LogToEventLog("升级设置时间：" + executionTime.ToString(), System.Diagnostics.EventLogEntryType.Information);
                         // The window is open at the start and closed at the end, so a time equal
                         // to startTime runs in the previous window instead.
-                        if (tier > startTime && tier <= endTime)
+                        if (executionTime > startTime && executionTime <= endTime)
                         {
                             // IsHaveExecution stops a second run while the scheduled time is still
                             // inside the window.
