@@ -508,20 +508,20 @@ namespace ReportEmailingService
 
             #endregion
 
-            var _mailMessage = new MailMessage();
+            var mailMessage = new MailMessage();
             // The account name doubles as the sender address, and setting.From is used only as the
             // display name.
-            _mailMessage.From = new MailAddress(setting.Account, setting.From);
+            mailMessage.From = new MailAddress(setting.Account, setting.From);
 
             foreach (string s in task.To)
-                _mailMessage.To.Add(s);
+                mailMessage.To.Add(s);
 
-            _mailMessage.Subject = task.Title;
-            _mailMessage.Body = task.Content;
-            _mailMessage.BodyEncoding = Encoding.UTF8;
+            mailMessage.Subject = task.Title;
+            mailMessage.Body = task.Content;
+            mailMessage.BodyEncoding = Encoding.UTF8;
             // The body text is sent as HTML.
-            _mailMessage.IsBodyHtml = true;
-            _mailMessage.Priority = MailPriority.High;
+            mailMessage.IsBodyHtml = true;
+            mailMessage.Priority = MailPriority.High;
             #endregion
 
             #region add attach files
@@ -536,9 +536,9 @@ namespace ReportEmailingService
 
                     System.Net.Mail.Attachment mailAttach = new Attachment(attach, "image/png");
                     // Each image gets its own file name, numbered in the order of the attachments.
-                    mailAttach.ContentDisposition.FileName = "sales_report_" + (_mailMessage.Attachments.Count + 1) + ".png";
+                    mailAttach.ContentDisposition.FileName = "sales_report_" + (mailMessage.Attachments.Count + 1) + ".png";
 
-                    _mailMessage.Attachments.Add(mailAttach);
+                    mailMessage.Attachments.Add(mailAttach);
                 }
             }
 
@@ -548,7 +548,7 @@ namespace ReportEmailingService
             // of being thrown to the caller.
             try
             {
-                smtpClient.Send(_mailMessage);
+                smtpClient.Send(mailMessage);
                 return true;
             }
             catch (Exception ex)
@@ -559,7 +559,7 @@ namespace ReportEmailingService
             finally
             {
                 //Release resource
-                _mailMessage.Dispose();
+                mailMessage.Dispose();
                 smtpClient.Dispose();
                 if (task.Attaches != null)
                 {
