@@ -123,10 +123,10 @@ namespace ReportEmailingService
           es.Start();
         }
       }
-      catch (Exception exByBill)
+      catch (Exception ex)
       {
         // EmailSender failures are logged and swallowed so the hourly cycle continues.
-        Logging.LogToEventLog("ERROR GenerationByBillSturcture: " + exByBill.Message,EventLogEntryType.Error);
+        Logging.LogToEventLog("ERROR GenerationByBillSturcture: " + ex.Message,EventLogEntryType.Error);
       }
      
       Logging.LogToEventLog("Thread start to sleep at " + DateTime.Now, EventLogEntryType.Information);
