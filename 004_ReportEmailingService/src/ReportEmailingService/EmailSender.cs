@@ -484,9 +484,6 @@ namespace ReportEmailingService
         /// <param name="task">The task.</param>
         private bool SendMailTask(MailTask task)
         {
-            // prepare setting 
-            XPCollection<SystemSetting> systemSettings = new XPCollection<SystemSetting>(session);
-
             // Check task
             if (!task.IsGoodTask)
                 return false;
