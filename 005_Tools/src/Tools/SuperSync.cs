@@ -39,14 +39,14 @@ namespace Tools
 
                         var SBODY = new StringBuilder();
 
-                        var SBODYAppend = SBODY.AppendLine("The following user has been registered");
-                        var SBODYAppend1 = SBODY.AppendLine("");
+                        SBODY.AppendLine("The following user has been registered");
+                        SBODY.AppendLine("");
                         SBODY.AppendLine("User Name: " + c.PlanEasyNowUserName + "");
                         SBODY.AppendLine("Email: " + c.Email1 + "");
                         SBODY.AppendLine("Password: " + c.PlanEasyNowPassword + "");
-                        var SBODYAppend2 = SBODY.AppendLine("Full Name: " + c.FullName + "");
-                        var SBODYAppend3 = SBODY.AppendLine("Phone Number: " + c.PhoneNumber2 + "");
-                        var SBODYAppend4 = SBODY.AppendLine("");
+                        SBODY.AppendLine("Full Name: " + c.FullName + "");
+                        SBODY.AppendLine("Phone Number: " + c.PhoneNumber2 + "");
+                        SBODY.AppendLine("");
                         var SEmail = InsertCustomer(c, "http://localhost:8080/MailerPost/Customer/", SBODY.ToString());
                         c.PlanEasySynced = true;
                         c.Save();
