@@ -10,7 +10,7 @@ namespace Tools
 {
     public sealed class SuperSync
     {
-        private static SystemSetting SetSettings;
+        private static SystemSetting systemSetting;
         public SuperSync() { }
         public static void DoSync()
         {
@@ -24,9 +24,9 @@ namespace Tools
             using (Session session = new Session(XpoDefault.DataLayer))
             {
                 var cust = new XPCollection<Customer>(session);
-                SetSettings = session.GetObjectByKey<SystemSetting>(1);
+                systemSetting = session.GetObjectByKey<SystemSetting>(1);
 
-                if (string.IsNullOrEmpty(SetSettings.PlanEasyNowPassword) || string.IsNullOrEmpty(SetSettings.PlanEasyNowUserName))
+                if (string.IsNullOrEmpty(systemSetting.PlanEasyNowPassword) || string.IsNullOrEmpty(systemSetting.PlanEasyNowUserName))
                     return;
 
                 foreach (Customer c in cust.Where(q => !q.PlanEasySynced && q.Oid > 2))
@@ -67,7 +67,7 @@ namespace Tools
             request.Method = "POST";
             request.ContentType = "application/json";
             request.Accept = "application/json";
-            request.Credentials = new NetworkCredential(SetSettings.PlanEasyNowUserName, SetSettings.PlanEasyNowPassword);
+            request.Credentials = new NetworkCredential(systemSetting.PlanEasyNowUserName, systemSetting.PlanEasyNowPassword);
 
             var buffer = Encoding.UTF8.GetBytes(data);
             request.ContentLength = buffer.Length;
@@ -100,8 +100,8 @@ namespace Tools
         {
             using (UnitOfWork uow = new UnitOfWork(XpoDefault.DataLayer))
             {
-                var prop = new XPQuery<Customer>(uow);
-                if (prop.Any(q => q.PlanEasyNowUserName == userName))
+                var customers = new XPQuery<Customer>(uow);
+                if (customers.Any(q => q.PlanEasyNowUserName == userName))
                     return false;
 
                 return true;
