@@ -36,8 +36,7 @@ namespace Tools
             {
                 try
                 {
-                    string connectionString = SettingsHelper.GetConnectionString();
-                    return connectionString;
+                    return SettingsHelper.GetConnectionString();
                 }
                 catch(Exception ce)
                 {
