@@ -113,14 +113,14 @@ namespace Tools
 				var filesToUpdate = new SortedList<int, FileInfo>();
 				foreach (FileInfo fileInfo in files)
 				{
-					int temp = int.Parse(fileInfo.Name.ToUpper().Replace(".SQL.GZ", "").Replace(".SQL", ""));
+					int scriptNumber = int.Parse(fileInfo.Name.ToUpper().Replace(".SQL.GZ", "").Replace(".SQL", ""));
 					// Only scripts with current database version < number <= data layer version
 					// are queued, e.g. 3 < n <= 7 runs 4 to 7.
-					if (temp > versioning.DataBaseVersion)
+					if (scriptNumber > versioning.DataBaseVersion)
 					{
-						if (temp <= versioning.GetCurrentDataLayerAssemblyVersion)
+						if (scriptNumber <= versioning.GetCurrentDataLayerAssemblyVersion)
 						{
-							filesToUpdate.Add(temp, fileInfo);
+							filesToUpdate.Add(scriptNumber, fileInfo);
 						}
 					}
 				}
