@@ -6,16 +6,16 @@ namespace Tools
 {
     public static class SettingsHelper
     {
-        private static string tempPath;
+        private static string settingsPath;
         private static readonly AppSettings appSettings;
 
         static SettingsHelper()
         {
-            tempPath = Environment.GetFolderPath(
+            settingsPath = Environment.GetFolderPath(
                 Environment.SpecialFolder.CommonApplicationData) +
                     @"\EasyXpo\Settings.xml";
             
-            appSettings = new AppSettings(tempPath);
+            appSettings = new AppSettings(settingsPath);
             appSettings.LoadFromFile();
         }
         #region getter setter methods
@@ -72,8 +72,8 @@ namespace Tools
         {
             using (FileStream fs = new FileStream(_path, FileMode.Create, FileAccess.ReadWrite))
             {
-                XmlSerializer deserializer = new XmlSerializer(typeof(AppSettings));
-                deserializer.Serialize(fs, this);
+                XmlSerializer serializer = new XmlSerializer(typeof(AppSettings));
+                serializer.Serialize(fs, this);
             }
         }
 
