@@ -102,7 +102,7 @@ namespace Tools
         /// True when no local or stored object has the same value of p as x; two null values count
         /// as the same.
         /// </summary>
-        private static bool equalX(T x, PropertyInfo p, List<T> localObject, XPCollection<T> poidObject)
+        private static bool IsUnique(T x, PropertyInfo p, List<T> localObject, XPCollection<T> poidObject)
         {
             return (!localObject.Any(delegate(T y) { return Equals(p.GetValue(y, null), p.GetValue(x, null)); }) &&
                     !poidObject.Any(delegate(T y) { return Equals(p.GetValue(y, null), p.GetValue(x, null)); }));
