@@ -53,7 +53,7 @@ namespace Tools
                 string programDataFolder = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Plan Easy";
                 if (!Directory.Exists(programDataFolder))
                 {
-                    DirectoryInfo directoryInfo = Directory.CreateDirectory(programDataFolder);
+                    Directory.CreateDirectory(programDataFolder);
                 }
 
                 string connectionString = SQLiteConnectionProvider.GetConnectionString(System.IO.Path.Combine(programDataFolder, "PlanEasy.db"), "");
@@ -67,7 +67,7 @@ namespace Tools
                     }
                     catch (Exception ex)
                     {
-                        DialogResult dr = DevExpress.XtraEditors.XtraMessageBox.Show("This version doesn't create the sql lite DB, you need to copy one from another location on your HDD.");
+                        DevExpress.XtraEditors.XtraMessageBox.Show("This version doesn't create the sql lite DB, you need to copy one from another location on your HDD.");
                     }
                 }
                 // The connection string is returned even if creating the file failed.
@@ -86,7 +86,7 @@ namespace Tools
 
                 AccessRule adAccessRule = new FileSystemAccessRule(identity, FileSystemRights.FullControl, AccessControlType.Allow);
                 bool isModified;
-                bool hasBeenAdded = dirSecurity.ModifyAccessRule(AccessControlModification.Add, adAccessRule, out isModified);
+                dirSecurity.ModifyAccessRule(AccessControlModification.Add, adAccessRule, out isModified);
                 SQLiteConnection.CreateFile(System.IO.Path.Combine(programDataFolder, "PlanEasy.db"));
 
                 string path = System.IO.Path.Combine(programDataFolder, "PlanEasy.db");

@@ -54,8 +54,8 @@ namespace Tools
         public static DataTable GetExportFileType()
         {
             var dt = new DataTable();
-            var coldisplay = dt.Columns.Add("DisplayValue", typeof (string));
-            var colfname = dt.Columns.Add("ExportToExtension", typeof (string));
+            dt.Columns.Add("DisplayValue", typeof (string));
+            dt.Columns.Add("ExportToExtension", typeof (string));
 
             var dr = dt.NewRow();
             dr["DisplayValue"] = "PDF";

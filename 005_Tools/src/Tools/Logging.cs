@@ -22,7 +22,7 @@ namespace Tools
             }
             catch (Exception e)
             {
-                DialogResult loggingResult = DevExpress.XtraEditors.XtraMessageBox.Show(
+                DevExpress.XtraEditors.XtraMessageBox.Show(
                                     "Can not add entries to the EventLog");
             }
         }

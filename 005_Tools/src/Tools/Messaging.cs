@@ -19,7 +19,7 @@ namespace Tools
             SMSgateway.Message = message;
             SMSgateway.Originator = senderName;
 
-            string SMSresult = SMSgateway.Send();
+            SMSgateway.Send();
             // A result code of 10 is logged as an error and every other code as a send, so the
             // gateway's codes decide which entry is written.
             if (SMSgateway.ResultCode != 10)

@@ -22,7 +22,7 @@ namespace Tools
             xmlser.Serialize(memStream, target);
             byte[] arrbytes = new byte[memStream.Length];
             memStream.Position = 0L;
-            int count = memStream.Read(arrbytes, 0, arrbytes.Length);
+            memStream.Read(arrbytes, 0, arrbytes.Length);
             memStream.Close();
             memStream.Dispose();
             return Encoding.UTF8.GetString(arrbytes);

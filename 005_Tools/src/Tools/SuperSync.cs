@@ -47,7 +47,7 @@ namespace Tools
                         SBODY.AppendLine("Full Name: " + c.FullName + "");
                         SBODY.AppendLine("Phone Number: " + c.PhoneNumber2 + "");
                         SBODY.AppendLine("");
-                        var SEmail = InsertCustomer(c, "http://localhost:8080/MailerPost/Customer/", SBODY.ToString());
+                        InsertCustomer(c, "http://localhost:8080/MailerPost/Customer/", SBODY.ToString());
                         c.PlanEasySynced = true;
                         c.Save();
                     }

@@ -69,19 +69,19 @@ namespace Tools
 			// duplicate is added.
 			if (languages.Count(l => l.Language.ToLower() == "fr") == 0)
 			{
-				var xpos = new MultiLanguage(unitOfWork) { Language = "FR", LanguageName = "Français" };
+				new MultiLanguage(unitOfWork) { Language = "FR", LanguageName = "Français" };
 			}
 			if (languages.Count(l => l.Language.ToLower() == "es") == 0)
 			{
-				var xpos = new MultiLanguage(unitOfWork) { Language = "ES", LanguageName = "Español" };
+				new MultiLanguage(unitOfWork) { Language = "ES", LanguageName = "Español" };
 			}
 			if (languages.Count(l => l.Language.ToLower() == "de") == 0)
 			{
-				var xpos = new MultiLanguage(unitOfWork) { Language = "DE", LanguageName = "Deutsch" };
+				new MultiLanguage(unitOfWork) { Language = "DE", LanguageName = "Deutsch" };
 			}
 			if (languages.Count(l => l.Language.ToLower() == "it") == 0)
 			{
-				var xpos = new MultiLanguage(unitOfWork) { Language = "IT", LanguageName = "Italiano" };
+				new MultiLanguage(unitOfWork) { Language = "IT", LanguageName = "Italiano" };
 			}
 			if (unitOfWork.InTransaction)
 			{
@@ -140,7 +140,7 @@ namespace Tools
 								if (!item.Name.ToLowerInvariant().Contains(".sql.gz"))
 								{
 									script = RemoveCommentary(ref script);
-									var results = unitOfWork.ExecuteScalar(script);
+									unitOfWork.ExecuteScalar(script);
 									// The stored version advances after each script, so a later
 									// failure leaves earlier scripts recorded as applied.
 									versioning.DataBaseVersion = int.Parse(item.Name.ToUpper().Replace(".SQL", ""));
@@ -156,7 +156,7 @@ namespace Tools
 							{
 								if (item.Name.ToLowerInvariant().Contains(".sql.gz"))
 								{
-									var results = unitOfWork.ExecuteScalar(script);
+									unitOfWork.ExecuteScalar(script);
 									versioning.DataBaseVersion = int.Parse(item.Name.ToUpper().Replace(".SQL.GZ", ""));
 									if (unitOfWork.InTransaction)
 										unitOfWork.CommitChanges();
@@ -168,7 +168,7 @@ namespace Tools
 							Logging.LogToEventLog(ex.Message, EventLogEntryType.Error);
 							if (ex.InnerException != null)
 								Logging.LogToEventLog(ex.InnerException.ToString(), EventLogEntryType.Error);
-							var result = XtraMessageBox.Show(GlobalStrings.rs_UpgradingDatabase, GlobalStrings.rs_ERROR, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+							XtraMessageBox.Show(GlobalStrings.rs_UpgradingDatabase, GlobalStrings.rs_ERROR, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
 							// The first failing script stops the run; later scripts are not
 							// attempted.
 							return false;
